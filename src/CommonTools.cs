@@ -390,7 +390,7 @@ public class CommonTools
 
     public static long GetTime()
     {
-        return Convert.ToInt64((DateTime.Now - Time1970).TotalSeconds);
+        return Convert.ToInt64((DateTime.UtcNow - Time1970).TotalSeconds);
     }
 
     public static string GetPlatformName()

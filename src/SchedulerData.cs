@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System;
 
+public delegate void SchedulerCallback();
+
 public class SchedulerData
 {
     private float startInterval = 0;

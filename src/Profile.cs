@@ -1,0 +1,7 @@
+/// <summary>
+/// The player's profile.
+/// </summary>
+public class Profile
+{
+    public static string Language = "English";
+}

@@ -178,9 +178,9 @@ public class CTweenTransform : AbsTween
                     float tt = (float)p * p;
                     float ntt = (1 - p) * (1 - p);
 
-                    // The weights (1-p)^3, 3p^2(1-p), 3p(1-p)^2 and p^3 sum to 1, so p=0 lands on
+                    // The weights (1-p)^3, 3p(1-p)^2, 3p^2(1-p) and p^3 sum to 1, so p=0 lands on
                     // fromV3 and p=1 on toV3.
-                    SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * tt * (1 - p) * this.BezierPoint1 + 3 * ntt * t * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
+                    SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * t * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
                     break;
                     }
                 case ReverseType.Target_Reverse:
@@ -193,7 +193,7 @@ public class CTweenTransform : AbsTween
 
                         // The same curve with its ends and control points swapped, so p=0 lands on
                         // toV3 and p=1 on fromV3.
-                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.toV3 + 3 * tt * (1 - p) * this.BezierPoint2 + 3 * ntt * t * this.BezierPoint1 + tt * t * this.fromV3, Lerp(toT.localScale, fromT.localScale, p), SLerp(toT.rotation, fromT.rotation, p));
+                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.toV3 + 3 * ntt * t * this.BezierPoint2 + 3 * tt * (1 - p) * this.BezierPoint1 + tt * t * this.fromV3, Lerp(toT.localScale, fromT.localScale, p), SLerp(toT.rotation, fromT.rotation, p));
                     }
                     else
                     {
@@ -201,7 +201,7 @@ public class CTweenTransform : AbsTween
                         float tt = (float)p * p;
                         float ntt = (1 - p) * (1 - p);
 
-                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * tt * (1 - p) * this.BezierPoint1 + 3 * ntt * t * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
+                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * t * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
                     }
                     break;
             }

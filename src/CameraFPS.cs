@@ -10,7 +10,7 @@ public class CameraFPS : IgnoreTimeScale
 	// Use this for initialization
 	void Awake () 
     {
-        timer = Time.realtimeSinceStartup;
+        timer = 0;
 	}
 	
 	// Update is called once per frame

@@ -326,9 +326,9 @@ public class CommonTools
         }
         else
         {
-            // Beyond two hours, time is measured from the one-hour mark: 10800 s costs
-            // 20+ceil(7200/1200) = 26.
-            return 20 + 1 * Mathf.CeilToInt((seconds - 1 * 60 * 60) / (20 * 60));
+            // Beyond two hours, time is measured from the two-hour mark: 10800 s costs
+            // 20+ceil(3600/1200) = 23.
+            return 20 + 1 * Mathf.CeilToInt((seconds - 2 * 60 * 60) / (20 * 60));
         }
     }
 

@@ -88,7 +88,7 @@ public class CommonToolsTests
         Assert.Equal(7, CommonTools.GetTimeCostGold(900));
         Assert.Equal(13, CommonTools.GetTimeCostGold(2700));
         Assert.Equal(18, CommonTools.GetTimeCostGold(5400));
-        Assert.Equal(26, CommonTools.GetTimeCostGold(10800));
+        Assert.Equal(23, CommonTools.GetTimeCostGold(10800));
     }
 
     [Fact]

@@ -10,11 +10,6 @@ public class CTweenTransform : AbsTween
     public Transform toT;
     [HideInInspector]public float angle;
 
-    public CTweenTransform()
-    {
-
-    }
-
     /*********************ANIMATION PLAYER********************************/
     public override void doUpdate(float percent)
     {
@@ -28,7 +23,7 @@ public class CTweenTransform : AbsTween
                 break;
             case ReverseType.Mirror_Reverse:
             case ReverseType.Mirror_Reverse_TwoFuction:
-                setInterval(InterValue(Tmp, 1 - 2 * Mathf.Abs((float)0.5 - percent)), percent);
+                setInterval(InterValue(Tmp, 1 - 2 * Mathf.Abs(0.5f - percent)), percent);
                 break;
             case ReverseType.Target_Reverse:
             case ReverseType.Target_Reverse_TwoFuction:
@@ -74,7 +69,7 @@ public class CTweenTransform : AbsTween
     private void calculate()
     {
 
-        fromV3 = fromT.position; ;
+        fromV3 = fromT.position;
         toV3 = toT.position;
         if (bezierLineType == BezierLineType.Plane)
         {
@@ -174,34 +169,31 @@ public class CTweenTransform : AbsTween
                 case ReverseType.Mirror_Reverse:
                 case ReverseType.Mirror_Reverse_TwoFuction:
                 {
-                    float t = p;
-                    float tt = (float)p * p;
+                    float tt = p * p;
                     float ntt = (1 - p) * (1 - p);
 
                     // The weights (1-p)^3, 3p(1-p)^2, 3p^2(1-p) and p^3 sum to 1, so p=0 lands on
                     // fromV3 and p=1 on toV3.
-                    SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * t * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
+                    SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * p * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * p * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
                     break;
                     }
                 case ReverseType.Target_Reverse:
                 case ReverseType.Target_Reverse_TwoFuction:
                     if (timePercent > 0.5f)
                     {
-                        float t = p;
-                        float tt = (float)p * p;
+                        float tt = p * p;
                         float ntt = (1 - p) * (1 - p);
 
                         // The same curve with its ends and control points swapped, so p=0 lands on
                         // toV3 and p=1 on fromV3.
-                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.toV3 + 3 * ntt * t * this.BezierPoint2 + 3 * tt * (1 - p) * this.BezierPoint1 + tt * t * this.fromV3, Lerp(toT.localScale, fromT.localScale, p), SLerp(toT.rotation, fromT.rotation, p));
+                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.toV3 + 3 * ntt * p * this.BezierPoint2 + 3 * tt * (1 - p) * this.BezierPoint1 + tt * p * this.fromV3, Lerp(toT.localScale, fromT.localScale, p), SLerp(toT.rotation, fromT.rotation, p));
                     }
                     else
                     {
-                        float t = p;
-                        float tt = (float)p * p;
+                        float tt = p * p;
                         float ntt = (1 - p) * (1 - p);
 
-                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * t * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * t * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
+                        SetTransform((1 - p) * (1 - p) * (1 - p) * this.fromV3 + 3 * ntt * p * this.BezierPoint1 + 3 * tt * (1 - p) * this.BezierPoint2 + tt * p * this.toV3, Lerp(fromT.localScale, toT.localScale, p), SLerp(fromT.rotation, toT.rotation, p));
                     }
                     break;
             }

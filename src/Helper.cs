@@ -11,9 +11,9 @@ public class Helper
         Component[] components = root.GetComponentsInChildren(typeof(Transform), true);
         for(int i=0,max=components.Length;i<max;i++)
         {
-            if (((Transform)components[i]).name == name)
+            if (components[i].name == name)
             {
-                return ((Transform)components[i]).gameObject;
+                return components[i].gameObject;
             }
         }
         return null;

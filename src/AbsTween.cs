@@ -47,7 +47,7 @@ public abstract class AbsTween : MonoBehaviour
     public TweenFunction tweenFunction;
     public TweenFunction tweenFunctionReverse;
 
-    [HideInInspector]public TweenFunction Tmp;
+    [HideInInspector]public TweenFunction currentTweenFunction;
     [HideInInspector]public Vector3 fromV3;
     [HideInInspector]public Vector3 toV3;
     [HideInInspector]public Vector3 BezierPoint1;
@@ -86,7 +86,7 @@ public abstract class AbsTween : MonoBehaviour
     public virtual void begin()
     {
         timer = 0;
-        Tmp = tweenFunction;
+        currentTweenFunction = tweenFunction;
         isPlaying = true;
     }
 

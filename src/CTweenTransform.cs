@@ -19,11 +19,11 @@ public class CTweenTransform : AbsTween
         switch (reverseType)
         {
             case ReverseType.No_Reverse:
-                setInterval(InterValue(Tmp, percent), percent);
+                setInterval(InterValue(currentTweenFunction, percent), percent);
                 break;
             case ReverseType.Mirror_Reverse:
             case ReverseType.Mirror_Reverse_TwoFuction:
-                setInterval(InterValue(Tmp, 1 - 2 * Mathf.Abs(0.5f - percent)), percent);
+                setInterval(InterValue(currentTweenFunction, 1 - 2 * Mathf.Abs(0.5f - percent)), percent);
                 break;
             case ReverseType.Target_Reverse:
             case ReverseType.Target_Reverse_TwoFuction:
@@ -38,7 +38,7 @@ public class CTweenTransform : AbsTween
                 {
                     i=2*percent;
                 }
-                setInterval(InterValue(Tmp, i), percent);
+                setInterval(InterValue(currentTweenFunction, i), percent);
                 break;
         }
         // Past the halfway mark the easing function becomes tweenFunctionReverse. Nothing here
@@ -47,7 +47,7 @@ public class CTweenTransform : AbsTween
         {
             if(percent>0.5f)
             {
-                Tmp=tweenFunctionReverse;
+                currentTweenFunction=tweenFunctionReverse;
             }
         }
     }

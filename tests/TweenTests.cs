@@ -70,7 +70,7 @@ public class TweenTests
         // Percent 0.75 is 0.5 of the mirrored way, eased in with power 2.
         Assert.Equal(new Vector3(2, 0, 0), tween.transform.position);
         tween.begin();
-        Assert.Equal(AbsTween.TweenFunction.Linear, tween.Tmp);
+        Assert.Equal(AbsTween.TweenFunction.Linear, tween.currentTweenFunction);
     }
 
     [Fact]

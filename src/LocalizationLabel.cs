@@ -12,7 +12,7 @@ public class LocalizationLabel : MonoBehaviour
     public bool isUpper = false;
     public bool specScale = true;
 
-    private UnityEngine.Vector3 oScales = Vector3.one;
+    private Vector3 originalScale = Vector3.one;
     private bool isScaleSeted = false;
 
 	// Use this for initialization
@@ -21,7 +21,7 @@ public class LocalizationLabel : MonoBehaviour
         // The original scale is captured only once, so repeated Russian scaling does not compound.
         if (!isScaleSeted)
         {
-            oScales = newLabel.transform.localScale;
+            originalScale = newLabel.transform.localScale;
             isScaleSeted = true;
         }
         ResetLanguage();
@@ -36,7 +36,7 @@ public class LocalizationLabel : MonoBehaviour
             {
                 Debug.Log(gameObject.transform.parent.name + "/" + gameObject.transform.name);
             }
-            oScales = newLabel.transform.localScale;
+            originalScale = newLabel.transform.localScale;
             isScaleSeted = true;
         }
         
@@ -68,11 +68,11 @@ public class LocalizationLabel : MonoBehaviour
             {
                 // For Russian, width is scaled to 0.7 and height to 0.85 of the original, and z is
                 // always set to 1.
-                newLabel.transform.localScale = new Vector3(oScales.x * 0.7f, oScales.y * 0.85f, 1);
+                newLabel.transform.localScale = new Vector3(originalScale.x * 0.7f, originalScale.y * 0.85f, 1);
             }
             else
             {
-                newLabel.transform.localScale = oScales;
+                newLabel.transform.localScale = originalScale;
             }
         }
     }

@@ -281,8 +281,7 @@ public class CommonTools
 
         long ticks = Time1970.Ticks;
 
-        // A DateTime tick is 100 ns, so one millisecond is 10000 ticks.
-        long ticksNew = ticks + milliseconds * 10000;
+        long ticksNew = ticks + milliseconds * TimeSpan.TicksPerMillisecond;
 
         return new DateTime(ticksNew, DateTimeKind.Utc);
     }
@@ -291,7 +290,7 @@ public class CommonTools
     {
         long ticks = Time1970.Ticks;
 
-        long ticksNew = ticks + milliseconds * 10000;
+        long ticksNew = ticks + milliseconds * TimeSpan.TicksPerMillisecond;
 
         return new DateTime(ticksNew, DateTimeKind.Utc);
     }
